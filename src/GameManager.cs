@@ -379,14 +379,15 @@ public class GameManager : MonoBehaviour {
 	void Awake ()
 	{
 		// Keeps the manager alive across scene loads, so the back-button handling and loaded
-		// progress survive AutoFade.LoadLevel.
+		// progress survive CameraFade.LoadLevel.
 		DontDestroyOnLoad(this);
 		_instance = this;
 		// The crypto key must be set before any ObscuredPrefs read or write; Init loads through
 		// ObscuredPrefs, so it has to run after Awake or values are read with a different key.
 		ObscuredPrefs.SetNewCryptoKey(encryptionKey);
 	    levelVelocities = 0.75f;
-		
+		FacebookSNSAgent.OnLoginSucceeded += () => isLoggedIn = true;
+		FacebookSNSAgent.OnLogoutSucceeded += () => isLoggedIn = false;
 	}
 	// Use this for initialization
 	void Start () {
@@ -433,12 +434,15 @@ public class GameManager : MonoBehaviour {
                     }
                     break;
                 case GameManager.GameState.GAME:
+                case GameManager.GameState.PAUSE:
                     // A second back press while paused leaves the game for scene 0; the state is
-                    // set to MENU first so the next back press uses the menu branch.
+                    // set to MENU and the pause undone first, so the fade runs and sound plays again.
                     if (PopUpManager.Instance().popUpState == PopUpManager.PopUpTypes.PAUSE)
                     {
                         GameManager.Instance().gameState = GameManager.GameState.MENU;
-                        AutoFade.LoadLevel(0, 0.5f, 0.5f, Color.white);
+                        Time.timeScale = 1;
+                        AudioListener.pause = false;
+                        CameraFade.LoadLevel(0, 0.5f, 0.5f, Color.white);
                     }
                     else
                     {   

@@ -11,26 +11,27 @@ public class GamePopUps : MonoBehaviour
 	
 	public void Again()
 	{
-		AutoFade.LoadLevel(1, 0.5f, 0.5f, Color.white);
+		CameraFade.LoadLevel(1, 0.5f, 0.5f, Color.white);
 	}
 	
 	public void Back()
 	{
 		GameManager.Instance().SaveAll();
 		
-		// Restore normal time first, because Back can be reached from the pause pop-up, where
-		// timeScale is 0.
+		// Restore normal time and sound first, because Back can be reached from the pause pop-up,
+		// where timeScale is 0 and the audio listener is paused.
 		Time.timeScale = 1.0f;
+		AudioListener.pause = false;
 		GameManager.Instance().menuState = MenuState.MAINMENU;
 		GameManager.Instance().gameState = GameManager.GameState.MENU;
-		AutoFade.LoadLevel(0, 0.5f, 0.5f, Color.white);	
+		CameraFade.LoadLevel(0, 0.5f, 0.5f, Color.white);	
 	}
 	
 	public void Shop()
 	{
 		GameManager.Instance().menuState = MenuState.SHOP;
 		GameManager.Instance().gameState = GameManager.GameState.MENU;
-		AutoFade.LoadLevel(0, 0.5f, 0.5f, Color.white);
+		CameraFade.LoadLevel(0, 0.5f, 0.5f, Color.white);
 	}
 
 	public void Pause()
@@ -71,6 +72,7 @@ public class GamePopUps : MonoBehaviour
 	public void RescueButton()
 	{
 		PopUpManager.Instance().SetPopUp(PopUpManager.PopUpTypes.NONE);
+		GameManager.Instance().isRescue = false;
 		PlayerController.Instance().RescueMe();
 	}
 	
@@ -78,6 +80,7 @@ public class GamePopUps : MonoBehaviour
 	{
 		// Set before the ad plays so that OnApplicationPause ignores it.
 		GameManager.Instance().isRescue = true;
+		GameManager.Instance().alreadyWatchedAds = true;
 		VungleAd.Instance().PlayIncentivizedAd(SystemInfo.deviceUniqueIdentifier, true);
 	}
 	

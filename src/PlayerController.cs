@@ -54,9 +54,9 @@ public class PlayerController : MonoBehaviour
     public float doubleCounter;
     public Vector3 lastPutBack = Vector3.zero;
 
-    public bool magnet = true;
+    public bool magnet = false;
     public float magnetCounterMax = 10f;
-    public bool star = true;
+    public bool star = false;
     public float starCounterMax = 10f;
     public float doubleCounterMax = 10f;
     public bool shouldMakeFuel;

@@ -1,0 +1,1 @@
+public enum FontColor { WHITE, GREEN, RED }

@@ -1,0 +1,1 @@
+public enum MenuState { MAINMENU, WORLDMENU, LEVELMENU, HIGHSCORE, SHOP }

@@ -1,0 +1,1 @@
+public enum PlayerState { PLAYING, DEAD, INVISIBLE }

@@ -1,0 +1,4 @@
+public partial class Shop
+{
+	public enum ShopType { PLANES, EXTRAS, COINS }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SplinePath : MonoBehaviour {
+
+	public Transform[] trackPoints;
+}

@@ -1,0 +1,1 @@
+public enum SwipeDirection { Up, UpRight, Right, DownRight, Down, DownLeft, Left, UpLeft }
