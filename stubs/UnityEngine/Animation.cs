@@ -1,0 +1,53 @@
+// Stand-in for the Unity engine: Animation (legacy), named clips that play their time forward or backward.
+using System.Collections.Generic;
+
+namespace UnityEngine;
+
+public class AnimationClip : Object
+{
+	public float length;
+}
+
+public class AnimationState
+{
+	public string name;
+	public AnimationClip clip;
+	public float time, speed = 1;
+	public bool enabled;
+	public float length => clip.length;
+}
+
+public class Animation : Behaviour
+{
+	readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+
+	public AnimationState this[string name] => states.TryGetValue(name, out AnimationState s) ? s : null;
+	public void AddClip(AnimationClip clip, string newName) => states[newName] = new AnimationState { name = newName, clip = clip };
+	public bool isPlaying
+	{
+		get
+		{
+			foreach (AnimationState s in states.Values) if (s.enabled) return true;
+			return false;
+		}
+	}
+
+	// Plays the named clip from its state's time, stopping the others.
+	public bool Play(string name)
+	{
+		if (!states.ContainsKey(name)) return false;
+		foreach (AnimationState s in states.Values) s.enabled = s.name == name;
+		return true;
+	}
+
+	// A clip that passes either end stops and rewinds.
+	void Update()
+	{
+		foreach (AnimationState s in states.Values)
+		{
+			if (!s.enabled) continue;
+			s.time += Time.deltaTime * s.speed;
+			if (s.time < 0 || s.time > s.length) { s.enabled = false; s.time = 0; }
+		}
+	}
+}
