@@ -47,7 +47,9 @@ public static class Program
 			return true;
 		case "drag":
 			int frames = words.Length > 3 ? int.Parse(words[3]) : 1;
-			EngineHost.Drag(new Vector2(Number(words[1]), Number(words[2])), frames);
+			EngineHost.Touch(new Vector2(Number(words[1]), Number(words[2])));
+			EngineHost.RunFrames(frames);
+			EngineHost.Lift();
 			return true;
 		case "tilt":
 			EngineHost.Tilt(new Vector3(Number(words[1]), Number(words[2]), 0));

@@ -45,7 +45,7 @@ public static class Scenes
 	static Animation Slide(string name, GameObject parent)
 	{
 		Animation anim = Go(name, parent).AddComponent<Animation>();
-		anim.AddClip(name, 0.5f);
+		anim.AddClip(new AnimationClip { length = 0.5f }, name);
 		return anim;
 	}
 

@@ -1,4 +1,5 @@
 // Stand-in for the Unity engine: Animation (legacy), named clips that play their time forward or backward.
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine;
@@ -8,6 +9,7 @@ public class AnimationClip : Object
 	public float length;
 }
 
+[Serializable]
 public class AnimationState
 {
 	public string name;
@@ -19,31 +21,24 @@ public class AnimationState
 
 public class Animation : Behaviour
 {
-	readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+	readonly List<AnimationState> states = new List<AnimationState>();
 
-	public AnimationState this[string name] => states.TryGetValue(name, out AnimationState s) ? s : null;
-	public void AddClip(AnimationClip clip, string newName) => states[newName] = new AnimationState { name = newName, clip = clip };
-	public bool isPlaying
-	{
-		get
-		{
-			foreach (AnimationState s in states.Values) if (s.enabled) return true;
-			return false;
-		}
-	}
+	public AnimationState this[string name] => states.Find(s => s.name == name);
+	public void AddClip(AnimationClip clip, string newName) => states.Add(new AnimationState { name = newName, clip = clip });
+	public bool isPlaying => states.Exists(s => s.enabled);
 
 	// Plays the named clip from its state's time, stopping the others.
 	public bool Play(string name)
 	{
-		if (!states.ContainsKey(name)) return false;
-		foreach (AnimationState s in states.Values) s.enabled = s.name == name;
+		if (this[name] == null) return false;
+		foreach (AnimationState s in states) s.enabled = s.name == name;
 		return true;
 	}
 
 	// A clip that passes either end stops and rewinds.
 	void Update()
 	{
-		foreach (AnimationState s in states.Values)
+		foreach (AnimationState s in states)
 		{
 			if (!s.enabled) continue;
 			s.time += Time.deltaTime * s.speed;

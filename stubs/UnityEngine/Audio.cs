@@ -21,8 +21,8 @@ public class AudioSource : Behaviour
 	public AudioClip clip;
 	public float volume = 1, pitch = 1;
 	public bool loop, mute;
-	bool playing;
-	float time, oneShot;
+	[NonSerialized] bool playing;
+	[NonSerialized] float time, oneShot;
 
 	public bool isPlaying => playing || oneShot > 0;
 	public void Play() { playing = clip != null; time = 0; }

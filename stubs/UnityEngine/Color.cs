@@ -14,20 +14,11 @@ public struct Color
 	public static Color clear => new Color(0, 0, 0, 0);
 	public static Color red => new Color(1, 0, 0);
 	public static Color green => new Color(0, 1, 0);
-	public static Color blue => new Color(0, 0, 1);
-	public static Color yellow => new Color(1, 0.92156863f, 0.015686275f);
-	public static Color gray => new Color(0.5f, 0.5f, 0.5f);
 
-	public static Color operator +(Color x, Color y) => new Color(x.r + y.r, x.g + y.g, x.b + y.b, x.a + y.a);
-	public static Color operator -(Color x, Color y) => new Color(x.r - y.r, x.g - y.g, x.b - y.b, x.a - y.a);
-	public static Color operator *(Color x, Color y) => new Color(x.r * y.r, x.g * y.g, x.b * y.b, x.a * y.a);
-	public static Color operator *(Color x, float d) => new Color(x.r * d, x.g * d, x.b * d, x.a * d);
-	public static Color operator *(float d, Color x) => x * d;
 	public static bool operator ==(Color x, Color y) => x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a;
 	public static bool operator !=(Color x, Color y) => !(x == y);
 	public override bool Equals(object o) => o is Color c && c == this;
 	public override int GetHashCode() => (r, g, b, a).GetHashCode();
-	public static Color Lerp(Color x, Color y, float t) => x + (y - x) * Mathf.Clamp01(t);
 
 	public override string ToString() => string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
 }

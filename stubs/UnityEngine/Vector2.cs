@@ -10,16 +10,11 @@ public struct Vector2
 	public Vector2(float x, float y) { this.x = x; this.y = y; }
 
 	public static Vector2 zero => new Vector2(0, 0);
-	public static Vector2 one => new Vector2(1, 1);
 	public static Vector2 up => new Vector2(0, 1);
-	public static Vector2 down => new Vector2(0, -1);
-	public static Vector2 right => new Vector2(1, 0);
-	public static Vector2 left => new Vector2(-1, 0);
 
 	public float sqrMagnitude => x * x + y * y;
 	public float magnitude => MathF.Sqrt(sqrMagnitude);
 	public Vector2 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
-	public void Normalize() => this = normalized;
 
 	public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
 	public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
@@ -35,7 +30,6 @@ public struct Vector2
 	public override int GetHashCode() => (x, y).GetHashCode();
 
 	public static float Dot(Vector2 a, Vector2 b) => a.x * b.x + a.y * b.y;
-	public static float Distance(Vector2 a, Vector2 b) => (a - b).magnitude;
 	public static Vector2 Lerp(Vector2 a, Vector2 b, float t) => a + (b - a) * Mathf.Clamp01(t);
 	public static float Angle(Vector2 a, Vector2 b) => MathF.Acos(Mathf.Clamp(Dot(a.normalized, b.normalized), -1, 1)) * Mathf.Rad2Deg;
 
