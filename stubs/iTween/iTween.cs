@@ -70,7 +70,9 @@ public class iTween : MonoBehaviour
 
 	static void Send(GameObject target, string method, object value)
 	{
-		if (method != null) target.SendMessage(method, value, SendMessageOptions.DontRequireReceiver);
+		if (method == null) return;
+		if (value == null) target.SendMessage(method, SendMessageOptions.DontRequireReceiver);
+		else target.SendMessage(method, value, SendMessageOptions.DontRequireReceiver);
 	}
 
 	// A Catmull-Rom curve through the points, the end points doubled as control points; 0 to 1 runs the whole path.
