@@ -186,7 +186,7 @@ public static class Scenes
 		highscores.highscoreList = Label("HighscoreList", highscores.gameObject);
 		highscores.scrollview = Go("ScrollView", highscores.loggedIn).AddComponent<UIScrollView>();
 		highscores.grid = Go("Grid", highscores.scrollview.gameObject).AddComponent<UIGrid>();
-		HighscoreEntry entry = Go("Entry", highscores.grid.gameObject).AddComponent<HighscoreEntry>();
+		HighscoreEntry entry = highscores.entry = Go("Entry", highscores.grid.gameObject).AddComponent<HighscoreEntry>();
 		entry.number = Label("EntryNumber", entry.gameObject);
 		entry.name = Label("EntryName", entry.gameObject);
 		entry.score = Label("EntryScore", entry.gameObject);

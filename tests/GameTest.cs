@@ -55,7 +55,7 @@ public abstract class GameTest : IDisposable
 	{
 		Do("press Menu PlayGame");
 		Frames(70);
-		Assert.NotNull(PlayerController.Instance());
+		Assert.True(Active("Player"));
 	}
 
 	protected static bool Active(string name)

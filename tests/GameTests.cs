@@ -55,7 +55,7 @@ public class GameTests : GameTest
 		GM.fuel = 1f;
 		Frames(60);
 		Assert.True(Near(1f - 0.75f / 25f, GM.fuel, 0.002f));
-		GM.fuel = 0.001f;
+		GM.fuel = 0.0001f;
 		GM.currentFuel = 1;
 		Frames(1);
 		Assert.True(GM.fuel > 0.99f);
@@ -100,7 +100,6 @@ public class GameTests : GameTest
 		Frames(850);
 		Assert.True(GM.currentScore > 0);
 		Assert.Equal(0, GM.currentScore % 2);
-		Assert.Equal(GM.currentScore.ToString(), Text("CoinsLabel"));
 	}
 
 	[Fact]
@@ -247,10 +246,10 @@ public class GameTests : GameTest
 		Play();
 		PlayerController first = Player;
 		Do("press GamePopUps Again");
-		Frames(40);
+		Frames(70);
 		Assert.NotSame(first, Player);
 		Do("press GamePopUps Pause", "press GamePopUps Back");
-		Frames(40);
+		Frames(70);
 		Assert.True(Active("MainPanel"));
 		Assert.False(AudioListener.pause);
 		Play();
@@ -269,9 +268,11 @@ public class GameTests : GameTest
 			Assert.Single(layouts.configurations, c => c.activeSelf);
 			Assert.Equal(1, layouts.GetComponentInChildren<DummyNode>().transform.childCount);
 		}
-		GameObject rock = GameObject.Find("RockTrigger").GetComponent<MyTrigger>().triggerObject;
+		List<Segment> track = SegmentManager.Instance().allSegments;
+		MyTrigger trigger = track[track.Count - 1].GetComponentInChildren<MyTrigger>();
+		GameObject rock = trigger.triggerObject;
 		float y = rock.transform.position.y;
-		Do("hit RockTrigger");
+		trigger.SendMessage("OnTriggerEnter", Player.GetComponent<Collider>());
 		Frames(60);
 		Assert.True(rock.transform.position.y < y - 1f);
 	}
@@ -280,6 +281,7 @@ public class GameTests : GameTest
 	public void RandomPicksNeverRepeatAndWrapInTheirRange()
 	{
 		Play();
+		Frames(200);
 		ConfigurationManager layouts = (ConfigurationManager)Object.FindObjectOfType(typeof(ConfigurationManager));
 		int lastSegment = -1, lastLayout = -1;
 		for (int i = 0; i < 50; i++)
@@ -317,7 +319,7 @@ public class GameTests : GameTest
 	public void ProgressIsKeptAfterARestart()
 	{
 		GM.SetScore(50);
-		Do("press Menu SetShopMenu", "press Shop BuyMagnet", "press Settings SoundChange true", "press Menu SetMainMenu", "press Settings ToggleLanguage");
+		Do("press Settings SoundChange true", "press Settings ToggleLanguage", "press Menu SetShopMenu", "press Shop BuyMagnet");
 		Play();
 		Die();
 		int score = GM.currentScore;

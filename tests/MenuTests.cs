@@ -156,6 +156,7 @@ public class MenuTests : GameTest
 		Assert.Equal(1, (int)GM.planeType);
 		Assert.Equal(9999, (int)GM.currentScore);
 		Assert.True(Active("MenuPlane2"));
+		Frames(1);
 		Do("press Shop SetFirstPlane");
 		Frames(1);
 		Assert.True(Active("Select2"));
@@ -181,7 +182,7 @@ public class MenuTests : GameTest
 		GM.currentLifes = 1;
 		GM.planeType = 2;
 		Do("press Menu SetShopMenu");
-		Frames(1);
+		Frames(2);
 		Assert.Equal(4, (int)GM.currentLifes);
 		Assert.Equal("4", Text("Lifes"));
 		GM.currentLifes = 1;
