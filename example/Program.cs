@@ -50,6 +50,7 @@ public static class Program
 			EngineHost.Touch(new Vector2(Number(words[1]), Number(words[2])));
 			EngineHost.RunFrames(frames);
 			EngineHost.Lift();
+			EngineHost.RunFrames(1);
 			return true;
 		case "tilt":
 			EngineHost.Tilt(new Vector3(Number(words[1]), Number(words[2]), 0));
@@ -57,8 +58,8 @@ public static class Program
 		case "hit":
 			GameObject other = GameObject.Find(words[1]);
 			if (other == null || PlayerController.Instance() == null) return false;
-			PlayerController.Instance().SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
-			other.SendMessage("OnTriggerEnter", PlayerController.Instance().GetComponent<Collider>());
+			PlayerController.Instance().SendMessage("OnTriggerEnter", other.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
+			other.SendMessage("OnTriggerEnter", PlayerController.Instance().GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
 			return true;
 		case "pause":
 		case "resume":
