@@ -14,7 +14,16 @@ public static class Program
 		while (!EngineHost.quitRequested && (line = Console.ReadLine()) != null)
 		{
 			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			if (words.Length > 0 && !Run(words))
+			bool known;
+			try
+			{
+				known = words.Length == 0 || Run(words);
+			}
+			catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException)
+			{
+				known = false;
+			}
+			if (!known)
 			{
 				Console.WriteLine("unknown: " + line);
 			}

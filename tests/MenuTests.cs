@@ -325,14 +325,21 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void CrossPromotionLoadsAndOpensItsLink()
+	{
+		EgoAds ads = GameObject.Find("EgoAds").GetComponent<EgoAds>();
+		FramesUntil(() => ads.enabledImage && ads.enabledLink);
+		Assert.NotNull(ads.picture.mainTexture);
+		Do("press EgoAds OnClick");
+		Assert.Contains("Application.OpenURL: http://promo.example/", Printed());
+	}
+
+	[Fact]
 	public void CrossPromotionHidesWhenTheDownloadFails()
 	{
-		DateTime end = DateTime.Now.AddSeconds(20);
-		while (Active("EgoAds") && DateTime.Now < end)
-		{
-			Frames(1);
-			System.Threading.Thread.Sleep(10);
-		}
+		webFails = true;
+		Start();
+		FramesUntil(() => !Active("EgoAds"));
 		Assert.False(Active("EgoAds"));
 	}
 }
