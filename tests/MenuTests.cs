@@ -55,14 +55,13 @@ public class MenuTests : GameTest
 		Assert.True(Active("WorldsPanel"));
 		Do("key Escape");
 		Assert.True(Active("MainPanel"));
-		Do("press Menu SetHighscore");
-		Assert.True(Active("HighscorePanel"));
-		Do("key Escape");
-		Assert.True(Active("MainPanel"));
-		Do("press Menu SetShopMenu");
-		Assert.True(Active("ShopPanel"));
-		Do("key Escape");
-		Assert.True(Active("MainPanel"));
+		foreach (string menu in new[] { "Highscore", "Shop" })
+		{
+			Do("press Menu Set" + menu + (menu == "Shop" ? "Menu" : ""));
+			Assert.True(Active(menu + "Panel"));
+			Do("key Escape");
+			Assert.True(Active("MainPanel"));
+		}
 		Do("key Escape");
 		Assert.True(Active("QuitPopUp"));
 		Do("key Escape");

@@ -1,7 +1,6 @@
 // Stand-in for NGUI: Localization, texts by key from the CSV Resources/Localization.txt (KEY,English,Deutsch,...).
 using System;
 using System.Collections.Generic;
-using System.Text;
 using UnityEngine;
 
 public static class Localization
@@ -25,28 +24,7 @@ public static class Localization
 	static List<string[]> Csv(string s)
 	{
 		List<string[]> lines = new List<string[]>();
-		List<string> row = new List<string>();
-		StringBuilder f = new StringBuilder();
-		bool quoted = false;
-		for (int i = 0; i < s.Length; i++)
-		{
-			char c = s[i];
-			if (quoted)
-			{
-				if (c != '"') f.Append(c);
-				else if (i + 1 < s.Length && s[i + 1] == '"') { f.Append(c); i++; }
-				else quoted = false;
-			}
-			else if (c == '"') quoted = true;
-			else if (c == ',' || c == '\n')
-			{
-				row.Add(f.ToString());
-				f.Clear();
-				if (c == '\n') { lines.Add(row.ToArray()); row.Clear(); }
-			}
-			else if (c != '\r') f.Append(c);
-		}
-		if (f.Length > 0 || row.Count > 0) { row.Add(f.ToString()); lines.Add(row.ToArray()); }
+		foreach (string line in s.Split('\n')) lines.Add(line.TrimEnd('\r').Split(','));
 		return lines;
 	}
 

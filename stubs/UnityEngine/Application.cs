@@ -7,8 +7,6 @@ public static class Application
 {
 	public static bool isPlaying => true;
 	public static int targetFrameRate { get; set; } = -1;
-	public static int loadedLevel { get; internal set; }
-	public static string loadedLevelName => Engine.scenes.TryGetValue(loadedLevel, out var s) ? s.name : "";
 
 	public static SystemLanguage systemLanguage
 	{

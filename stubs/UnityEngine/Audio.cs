@@ -20,7 +20,7 @@ public class AudioSource : Behaviour
 {
 	public AudioClip clip;
 	public float volume = 1, pitch = 1;
-	public bool loop, mute;
+	public bool loop;
 	[NonSerialized] bool playing;
 	[NonSerialized] float time, oneShot;
 

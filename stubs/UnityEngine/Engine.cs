@@ -16,12 +16,10 @@ internal static class Engine
 	internal static readonly Dictionary<int, (string name, Action build)> scenes = new Dictionary<int, (string, Action)>();
 	internal static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
 	internal static List<GameObject> held;
-	internal static bool prefabMode;
 	internal static int loadPending = -1;
 
 	internal static void Add(GameObject g)
 	{
-		if (prefabMode) { g.prefab = true; return; }
 		scene.Add(g);
 		if (held != null) { g.held = true; held.Add(g); }
 	}
@@ -212,7 +210,6 @@ internal static class Engine
 		loadPending = -1;
 		foreach (GameObject g in scene.ToArray())
 			if (!g.destroyed && g.transform.parent is null && !g.ddol) DestroyNow(g);
-		Application.loadedLevel = index;
 		Hold(scenes[index].build);
 	}
 

@@ -13,15 +13,6 @@ public static class EngineHost
 	// Resources.Load(path) returns the prefab.
 	public static void RegisterPrefab(string path, GameObject prefab) => Engine.prefabs[path] = MakePrefab(prefab);
 
-	// Objects made inside make are prefabs: outside the scene, no life cycle.
-	public static GameObject BuildPrefab(Func<GameObject> make)
-	{
-		bool outer = Engine.prefabMode;
-		Engine.prefabMode = true;
-		try { return make(); }
-		finally { Engine.prefabMode = outer; }
-	}
-
 	// Moves a hierarchy made in a scene builder (not yet woken) out of the scene.
 	public static GameObject MakePrefab(GameObject root)
 	{

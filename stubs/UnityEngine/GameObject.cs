@@ -100,24 +100,11 @@ public class GameObject : Object
 	public void BroadcastMessage(string methodName, SendMessageOptions options) => Engine.Send(this, methodName, false, null, options, true);
 	public void BroadcastMessage(string methodName, object value, SendMessageOptions options) => Engine.Send(this, methodName, true, value, options, true);
 
-	// An active object by name, or by a path "a/b" (a leading "/" means a root object).
+	// An active object by name.
 	public static GameObject Find(string name)
 	{
-		string[] p = name.Split('/');
 		foreach (GameObject g in Engine.scene)
-			if (!g.destroyed && g.activeInHierarchy && Matches(g.transform, p)) return g;
+			if (!g.destroyed && g.activeInHierarchy && g.name == name) return g;
 		return null;
-	}
-
-	static bool Matches(Transform t, string[] p)
-	{
-		for (int i = p.Length - 1; ; i--)
-		{
-			if (t.gameObject.name != p[i]) return false;
-			t = t.parent;
-			if (i == 0) return true;
-			if (i == 1 && p[0] == "") return t is null;
-			if (t is null) return false;
-		}
 	}
 }

@@ -1,17 +1,13 @@
-// Stand-in for the Unity engine: Input (keys, one finger, tilt) as the host sets it, with Touch, TouchPhase and KeyCode.
+// Stand-in for the Unity engine: Input (keys, one finger, tilt) as the host sets it, with Touch and KeyCode.
 using System.Collections.Generic;
 
 namespace UnityEngine;
 
 public enum KeyCode { None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276, Menu = 319 }
 
-public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-
 public struct Touch
 {
-	public int fingerId;
 	public Vector2 position, deltaPosition;
-	public TouchPhase phase;
 }
 
 public static class Input
@@ -44,7 +40,6 @@ public static class Input
 		if (finger)
 		{
 			if (!touching) touch.position = new Vector2(Screen.width / 2f, Screen.height / 2f);
-			touch.phase = !touching ? TouchPhase.Began : fingerDelta == Vector2.zero ? TouchPhase.Stationary : TouchPhase.Moved;
 			touch.deltaPosition = fingerDelta;
 			touch.position += fingerDelta;
 		}

@@ -7,5 +7,4 @@ public class Material : Object
 {
 	readonly Dictionary<string, float> floats = new Dictionary<string, float>();
 	public void SetFloat(string name, float value) => floats[name] = value;
-	public float GetFloat(string name) => floats.TryGetValue(name, out float v) ? v : 0;
 }

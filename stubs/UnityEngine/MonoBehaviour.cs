@@ -21,5 +21,4 @@ public class MonoBehaviour : Behaviour
 		foreach (Coroutine r in routines.ToArray()) if (r.name == methodName) Coroutines.Stop(r);
 	}
 
-	public void StopAllCoroutines() => Coroutines.StopAll(this);
 }

@@ -57,22 +57,9 @@ public static class PlayerPrefs
 
 	public static void SetInt(string key, int value) => Set(key, 'i', value.ToString(Inv));
 	public static int GetInt(string key, int defaultValue = 0) => Get(key, 'i') is string s ? int.Parse(s, Inv) : defaultValue;
-	public static void SetFloat(string key, float value) => Set(key, 'f', value.ToString("R", Inv));
-	public static float GetFloat(string key, float defaultValue = 0f) => Get(key, 'f') is string s ? float.Parse(s, Inv) : defaultValue;
 	public static void SetString(string key, string value) => Set(key, 's', value ?? "");
 	public static string GetString(string key, string defaultValue = "") => Get(key, 's') ?? defaultValue;
 	public static bool HasKey(string key) => Data.ContainsKey(key);
-
-	public static void DeleteKey(string key)
-	{
-		if (Data.Remove(key)) Save();
-	}
-
-	public static void DeleteAll()
-	{
-		Data.Clear();
-		Save();
-	}
 
 	public static void Save()
 	{

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: SystemLanguage, the languages the game knows, plus Unknown.
+// Stand-in for the Unity engine: SystemLanguage, the languages the game knows.
 namespace UnityEngine;
 
-public enum SystemLanguage { English, German, French, Italian, Spanish, Portuguese, Unknown }
+public enum SystemLanguage { English, German, French, Italian, Spanish, Portuguese }

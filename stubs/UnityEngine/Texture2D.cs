@@ -12,6 +12,5 @@ public class Texture2D : Texture
 	Color[] pixels;
 	public Texture2D(int width, int height) { this.width = width; this.height = height; }
 	public void SetPixel(int x, int y, Color c) => (pixels ??= new Color[width * height])[y * width + x] = c;
-	public Color GetPixel(int x, int y) => pixels == null ? Color.clear : pixels[y * width + x];
 	public void Apply() { }
 }

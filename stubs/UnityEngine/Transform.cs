@@ -44,7 +44,6 @@ public class Transform : Component, IEnumerable
 	public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
 	public Vector3 lossyScale => _parent is null ? localScale : Vector3.Scale(_parent.lossyScale, localScale);
 	public Vector3 up => rotation * Vector3.up;
-	public Vector3 right => rotation * Vector3.right;
 	public Vector3 forward => rotation * Vector3.forward;
 
 	static Vector3 Inverse(Vector3 s) => new Vector3(1 / s.x, 1 / s.y, 1 / s.z);

@@ -13,8 +13,6 @@ public class iTween : MonoBehaviour
 		public float from, to, time, elapsed;
 		public bool sine;
 		public string onUpdate, onComplete;
-		public GameObject updateTarget, completeTarget;
-		public object completeParams;
 	}
 
 	List<Tween> tweens = new List<Tween>();
@@ -48,10 +46,7 @@ public class iTween : MonoBehaviour
 			time = h["time"] == null ? 1f : Convert.ToSingle(h["time"]),
 			sine = string.Equals(Convert.ToString(h["easetype"]), "easeOutSine", StringComparison.OrdinalIgnoreCase),
 			onUpdate = h["onupdate"] as string,
-			onComplete = h["oncomplete"] as string,
-			updateTarget = (h["onupdatetarget"] as GameObject) ?? target,
-			completeTarget = (h["oncompletetarget"] as GameObject) ?? target,
-			completeParams = h["oncompleteparams"]
+			onComplete = h["oncomplete"] as string
 		});
 	}
 
@@ -63,16 +58,9 @@ public class iTween : MonoBehaviour
 			w.elapsed += Time.deltaTime;
 			float p = w.time > 0f ? Math.Min(w.elapsed / w.time, 1f) : 1f;
 			if (w.sine) p = (float)Math.Sin(p * Math.PI / 2);
-			Send(w.updateTarget, w.onUpdate, w.from + (w.to - w.from) * p);
-			if (w.elapsed >= w.time && tweens.Remove(w)) Send(w.completeTarget, w.onComplete, w.completeParams);
+			if (w.onUpdate != null) SendMessage(w.onUpdate, w.from + (w.to - w.from) * p, SendMessageOptions.DontRequireReceiver);
+			if (w.elapsed >= w.time && tweens.Remove(w) && w.onComplete != null) SendMessage(w.onComplete, SendMessageOptions.DontRequireReceiver);
 		}
-	}
-
-	static void Send(GameObject target, string method, object value)
-	{
-		if (method == null) return;
-		if (value == null) target.SendMessage(method, SendMessageOptions.DontRequireReceiver);
-		else target.SendMessage(method, value, SendMessageOptions.DontRequireReceiver);
 	}
 
 	// A Catmull-Rom curve through the points, the end points doubled as control points; 0 to 1 runs the whole path.
