@@ -39,6 +39,7 @@ public static class Scenes
 	{
 		GameObject go = Go(name, parent, active);
 		go.AddComponent<UIButton>();
+		go.AddComponent<ClickSound>();
 		return go;
 	}
 
@@ -191,8 +192,9 @@ public static class Scenes
 		entry.name = Label("EntryName", entry.gameObject);
 		entry.score = Label("EntryScore", entry.gameObject);
 		entry.picture = Go("EntryPicture", entry.gameObject).AddComponent<UITexture>();
-		entry.loading = Go("EntryLoading", entry.gameObject);
+		entry.loading = Go("EntryLoading", entry.gameObject, true, typeof(RotateLoading));
 		highscores.loading = Label("Loading", highscores.gameObject, "...").gameObject;
+		highscores.loading.AddComponent<RotateLoading>();
 
 		// shop panel
 		GameObject shopObject = Go("Shop", panels[4]);
@@ -235,7 +237,7 @@ public static class Scenes
 		PopUpManager popUps = Go("PopUpManager", null).AddComponent<PopUpManager>();
 		popUps.popUps = new GameObject[6];
 		popUps.popUps[(int)PopUpManager.PopUpTypes.QUIT] = Label("QuitPopUp", popUps.gameObject, "Quit the game?", false).gameObject;
-		popUps.popUps[(int)PopUpManager.PopUpTypes.INFO] = Label("InfoPopUp", popUps.gameObject, "Deep Canyon", false).gameObject;
+		popUps.popUps[(int)PopUpManager.PopUpTypes.INFO] = Label("InfoPopUp", popUps.gameObject, "Info", false).gameObject;
 		popUps.popUps[(int)PopUpManager.PopUpTypes.DEAD] = Label("NotEnoughCoinsPopUp", popUps.gameObject, "Not enough coins", false).gameObject;
 
 		// the menu plane on its path, over the scrolling menu track

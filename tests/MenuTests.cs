@@ -230,6 +230,17 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void TappingAButtonClicksOnlyWithSoundOn()
+	{
+		AudioSource click = GameObject.Find("Click").GetComponent<AudioSource>();
+		Do("press RecordButton OnClick");
+		Assert.True(click.isPlaying);
+		Frames(70);
+		Do("press Settings SoundChange true", "press RecordButton OnClick");
+		Assert.False(click.isPlaying);
+	}
+
+	[Fact]
 	public void LanguageCyclesThroughTheKnownLanguagesAndIsKept()
 	{
 		Assert.Equal(new[] { "English", "Deutsch", "French", "Italian", "Spanish", "Portuguese" }, Localization.knownLanguages);
