@@ -38,6 +38,7 @@ public class LevelSelection : MonoBehaviour {
 				if( GameManager.Instance().GetStars( GameManager.Instance().currentWorld, i-1) > 0)//levels before need at least 1 stars
 				{
 					allLevelButtons[i].SetLocked(false);
+					allLevelButtons[i].GetComponent<UIButton>().isEnabled = true;
 				}
 				else
 				{

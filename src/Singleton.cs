@@ -32,7 +32,7 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
 		{
 			Singleton<T>.instance = (this as T);
 		}
-		else
+		else if (Singleton<T>.instance != this)
 		{
 			UnityEngine.Object.Destroy(base.gameObject);
 		}

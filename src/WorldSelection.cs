@@ -23,10 +23,9 @@ public class WorldSelection : MonoBehaviour {
 			}else{
 				if(GameManager.Instance().GetStars(i-1,GameManager.Instance().GetWorldLength(i-1)-1) > 0){
 					allWorldButtons[i].SetLocked(false);
+					allWorldButtons[i].GetComponent<UIButton>().isEnabled = true;
 				}else{
 					allWorldButtons[i].SetLocked(true);
-					// The UIButton is disabled here but never re-enabled in this method, so an
-					// unlocked world keeps a button disabled on an earlier enable.
 					allWorldButtons[i].GetComponent<UIButton>().isEnabled = false;
 				}
 			}

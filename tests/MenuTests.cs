@@ -88,6 +88,9 @@ public class MenuTests : GameTest
 		Assert.Equal(1, GM.currentWorld);
 		Assert.True(Active("LevelWorld2"));
 		Assert.False(Active("LevelWorld1"));
+		GM.world2Stars[GM.GetWorldLength(1) - 1] = 1;
+		Do("key Escape");
+		Assert.True(GameObject.Find("World3").GetComponent<UIButton>().isEnabled);
 	}
 
 	[Fact]
@@ -103,6 +106,9 @@ public class MenuTests : GameTest
 		Assert.False(GameObject.Find("W1Level3").GetComponent<UIButton>().isEnabled);
 		Do("press W1Level2 PlayLevel");
 		Assert.Contains("2 World: 0", Printed());
+		GM.world1Stars[1] = 1;
+		Do("key Escape", "press World1 PlayWorld");
+		Assert.True(GameObject.Find("W1Level3").GetComponent<UIButton>().isEnabled);
 	}
 
 	[Fact]
@@ -118,6 +124,32 @@ public class MenuTests : GameTest
 		Assert.Equal(GameManager.GameState.GAME, GM.gameState);
 		Frames(40);
 		Assert.False(CameraFade.Fading);
+	}
+
+	// Reads the fade in its Awake, before the fade's own Awake has run.
+	class ReadsFadeOnAwake : MonoBehaviour
+	{
+		void Awake()
+		{
+			Assert.NotNull(CameraFade.Instance);
+		}
+	}
+
+	[Fact]
+	public void AFadeFoundBeforeItsAwakeStays()
+	{
+		UnityEngine.Object.Destroy(CameraFade.Instance.gameObject);
+		Frames(1);
+		GameObject fade = new GameObject("Fade");
+		fade.SetActive(false);
+		fade.AddComponent<ReadsFadeOnAwake>();
+		fade.AddComponent<CameraFade>();
+		fade.SetActive(true);
+		Frames(1);
+		Assert.True(Active("Fade"));
+		Do("press Menu PlayGame");
+		Frames(70);
+		Assert.True(Active("Player"));
 	}
 
 	[Theory]
