@@ -17,7 +17,7 @@ public class ClickSound : MonoBehaviour
 	/// </summary>
 	void OnClick()
 	{
-		if( (bool)GameManager.Instance().useSound )
+		if( GameManager.Instance().useSound )
 		{
 			SoundManager.Instance().PlayAudio("Click");
 		}

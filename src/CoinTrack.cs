@@ -28,7 +28,7 @@ public class CoinTrack : MonoBehaviour {
 			for(int i = 0; i < coinNum; i ++){
 				// Spacing is i/10, so points run 0 to 0.9 and the spline's end point never gets a
 				// coin.
-				coins[i].transform.position = iTween.PointOnPath(path.trackPoints,(float)i/(float)(coinNum));
+				coins[i].transform.position = iTween.PointOnPath(path.trackPoints,(float)i/coinNum);
 				coins[i].gameObject.SetActive(true);
 			}
 		}

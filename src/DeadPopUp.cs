@@ -22,15 +22,15 @@ public class DeadPopUp : MonoBehaviour {
 	void OnEnable(){
 		// Hidden first so the rescue offer does not flash before availability is checked.
 		rescue.SetActive(false);
-		currentRecord.text = Mathf.FloorToInt((float)GameManager.Instance().currentDistance).ToString()+"m";
+		currentRecord.text = Mathf.FloorToInt(GameManager.Instance().currentDistance).ToString()+"m";
 		bestRecord.text = GameManager.Instance().prevMaxDistance.ToString()+"m";
 		// Compared in whole metres, so 120.9 m does not beat a 120 m record.
-		if(GameManager.Instance().prevMaxDistance < Mathf.FloorToInt((float)GameManager.Instance().currentDistance)){
+		if(GameManager.Instance().prevMaxDistance < Mathf.FloorToInt(GameManager.Instance().currentDistance)){
 			anim.SetBool("scale",true);
 			newRecord.gameObject.SetActive(true);
 			// Only the new record is saved; prevMaxDistance is left as it was, so the shown best
 			// stays the old one.
-			GameManager.Instance().maxDistance = Mathf.FloorToInt((float)GameManager.Instance().currentDistance);
+			GameManager.Instance().maxDistance = Mathf.FloorToInt(GameManager.Instance().currentDistance);
 			GameManager.Instance().SaveAll();
 		}else{
 			newRecord.gameObject.SetActive(false);

@@ -13,6 +13,6 @@ void Start () {
 	// Update is called once per frame
 	void Update () {
 		
-		coinCounter.text = Mathf.FloorToInt((float)GameManager.Instance().currentDistance).ToString()+"m";
+		coinCounter.text = Mathf.FloorToInt(GameManager.Instance().currentDistance).ToString()+"m";
 	}
 }

@@ -197,7 +197,7 @@ public class GameManager : MonoBehaviour {
 
 	public void SetDouble(int pScore){
 		currentDouble = pScore;
-		ObscuredPrefs.SetInt("double", (int) currentDouble);
+		ObscuredPrefs.SetInt("double", currentDouble);
 	}
 
 	public void GetDouble(){
@@ -206,7 +206,7 @@ public class GameManager : MonoBehaviour {
 
 	public void SetMagnet(int pScore){
 		currentMagnets = pScore;
-		ObscuredPrefs.SetInt("magnet", (int) currentMagnets);
+		ObscuredPrefs.SetInt("magnet", currentMagnets);
 	}
 
 	public void GetMagnet(){

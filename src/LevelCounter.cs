@@ -12,12 +12,12 @@ public class LevelCounter : MonoBehaviour {
 	void Update () {
 		
 		// A level lasts 1000 m: 2500 m is index 2, shown as level 3.
-		int temp  = Mathf.FloorToInt((float)GameManager.Instance().currentDistance/1000f);
+		int temp  = Mathf.FloorToInt(GameManager.Instance().currentDistance/1000f);
 		GameManager.Instance().currentLevel = temp+1;
 		if(PlayerController.Instance().playerState == PlayerState.PLAYING){
 			// Speed rises 0.075 per level over the base, e.g. 0.15 at level 3, and changes only
 			// while playing.
-			GameManager.Instance().velocity = (float)GameManager.Instance().levelVelocities +temp*0.075f;
+			GameManager.Instance().velocity = GameManager.Instance().levelVelocities +temp*0.075f;
 		}
 		coinCounter.text =  GameManager.Instance().currentLevel.ToString();
 		// curr_level starts at 0, so the first message appears on reaching level 2.

@@ -44,11 +44,11 @@ public class MenuPlayer : MonoBehaviour
 		targetPosition = transform.position;
 		startPosition = transform.position;
 		
-		setPlane((int)GameManager.Instance().planeType);
+		setPlane(GameManager.Instance().planeType);
 	
 		if(GameManager.Instance().returnedFromGame)
 		{
-			if( (bool)GameManager.Instance().useAds)
+			if( GameManager.Instance().useAds)
 			{
 				AdmobAd.Instance().LoadInterstitialAd();
 				AdmobAd.Instance().ShowInterstitialAd();
@@ -59,7 +59,7 @@ public class MenuPlayer : MonoBehaviour
 			AdmobAd.Instance().LoadInterstitialAd(true);
 		} 
 		
-		if( (bool)GameManager.Instance().useAds)
+		if( GameManager.Instance().useAds)
 		{
 		AdmobAd.Instance().LoadBannerAd(AdmobAd.BannerAdType.SmartBanner, AdmobAd.AdLayout.Bottom);
 		}
@@ -69,7 +69,7 @@ public class MenuPlayer : MonoBehaviour
 	
 	public void StartAudio()
 	{
-		if( (bool)GameManager.Instance().useSound )
+		if( GameManager.Instance().useSound )
 		{
 			SoundManager.Instance().PlayAudioLoop("Propeller");
 			SoundManager.Instance().PlayAudioLoop("Wind");

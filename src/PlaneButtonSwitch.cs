@@ -24,12 +24,12 @@ public class PlaneButtonSwitch : MonoBehaviour {
 	{		
 		// Rebuilds the buttons only when the selected plane changes; the -1 start forces the first
 		// pass.
-		if(planeSelect != (int)GameManager.Instance().planeType )
+		if(planeSelect != GameManager.Instance().planeType )
 		{
-			planeSelect = (int)GameManager.Instance().planeType;
+			planeSelect = GameManager.Instance().planeType;
 		
 			// The selected plane shows neither button, and plane 0 never shows buy.
-			if((int)GameManager.Instance().planeType == planeNumber)	
+			if(GameManager.Instance().planeType == planeNumber)	
 			{
 				select.SetActive(false);
 				buy.SetActive(false);
@@ -39,22 +39,22 @@ public class PlaneButtonSwitch : MonoBehaviour {
 				select.SetActive(true);
 				buy.SetActive(false);
 			}
-			else if( planeNumber == 1 && (bool)GameManager.Instance().plane2bought )
+			else if( planeNumber == 1 && GameManager.Instance().plane2bought )
 			{
 				buy.SetActive(false);
 				select.SetActive(true);
 			}
-			else if( planeNumber == 2 && (bool)GameManager.Instance().plane3bought )
+			else if( planeNumber == 2 && GameManager.Instance().plane3bought )
 			{
 				buy.SetActive(false);
 				select.SetActive(true);
 			}
-			else if( planeNumber == 1 && !(bool)GameManager.Instance().plane2bought )
+			else if( planeNumber == 1 && !GameManager.Instance().plane2bought )
 			{
 				buy.SetActive(true);
 				select.SetActive(false);
 			}
-			else if( planeNumber == 2 && !(bool)GameManager.Instance().plane3bought )
+			else if( planeNumber == 2 && !GameManager.Instance().plane3bought )
 			{
 				buy.SetActive(true);
 				select.SetActive(false);

@@ -142,7 +142,7 @@ public class PlayerController : MonoBehaviour
         shouldPosition = transform.position;
         delayPosition = transform.position;
         startPosition = transform.position;
-        setPlane((int)GameManager.Instance().planeType);
+        setPlane(GameManager.Instance().planeType);
 
     }
 
@@ -186,7 +186,7 @@ public class PlayerController : MonoBehaviour
         GameManager.Instance().currentDistance = 0;
         StartCoroutine(CalcVelocity());
         // Raises lives to a per-plane minimum (2, 3 or 4); a higher carried-over count is kept.
-        switch ((int)GameManager.Instance().planeType)
+        switch (GameManager.Instance().planeType)
         {
             case 0:
                 if (GameManager.Instance().currentLifes < 2)
@@ -220,9 +220,9 @@ public class PlayerController : MonoBehaviour
 
         // Power-up durations come from per-plane tables indexed by planeType, so each table needs
         // an entry for every plane type.
-        magnetCounterMax = GameManager.Instance().planeTimeMagnet[(int)GameManager.Instance().planeType];
-        doubleCounterMax = GameManager.Instance().planeTimeDouble[(int)GameManager.Instance().planeType];
-        starCounterMax = GameManager.Instance().planeTimeStar[(int)GameManager.Instance().planeType];
+        magnetCounterMax = GameManager.Instance().planeTimeMagnet[GameManager.Instance().planeType];
+        doubleCounterMax = GameManager.Instance().planeTimeDouble[GameManager.Instance().planeType];
+        starCounterMax = GameManager.Instance().planeTimeStar[GameManager.Instance().planeType];
     }
 
     public void Die()
@@ -230,7 +230,7 @@ public class PlayerController : MonoBehaviour
 
         MakeExplosion();
         // Previous best is captured before the update so it can be compared with the new record.
-        GameManager.Instance().prevMaxDistance = (int)GameManager.Instance().maxDistance;
+        GameManager.Instance().prevMaxDistance = GameManager.Instance().maxDistance;
         if (Mathf.FloorToInt(GameManager.Instance().currentDistance) > GameManager.Instance().maxDistance)
         {
             GameManager.Instance().maxDistance = Mathf.FloorToInt(GameManager.Instance().currentDistance);
@@ -238,7 +238,7 @@ public class PlayerController : MonoBehaviour
 
         if (GameManager.Instance().isLoggedIn)
         {
-            FacebookSNS.Instance().PostScore((int)GameManager.Instance().maxDistance);
+            FacebookSNS.Instance().PostScore(GameManager.Instance().maxDistance);
         }
 
         SaveChanges();
@@ -329,7 +329,7 @@ public class PlayerController : MonoBehaviour
         {
             // Burn scales with speed: at velocity 25 a full tank (1) lasts 25 seconds.
             GameManager.Instance().fuel -= Time.deltaTime / 25 * GameManager.Instance().velocity;
-            if ((float)GameManager.Instance().fuel <= 0)
+            if (GameManager.Instance().fuel <= 0)
             {
                 // An empty tank uses a spare if one is left; otherwise the run ends.
                 if (GameManager.Instance().currentFuel > 0)
@@ -352,7 +352,7 @@ public class PlayerController : MonoBehaviour
         }
         // The low-fuel warning fires once per drop below 0.3 and re-arms at 0.3 or above; it only
         // shows when no spare tank remains.
-        if ((float)GameManager.Instance().fuel < 0.3f && !fuelMessageTriggered)
+        if (GameManager.Instance().fuel < 0.3f && !fuelMessageTriggered)
         {
             fuelMessageTriggered = true;
             if (GameManager.Instance().currentFuel == 0)
@@ -365,7 +365,7 @@ public class PlayerController : MonoBehaviour
                 MessagerManager.Instance().makeMessage(Localization.Get("LowFuel"), FontColor.RED);
             }
         }
-        if ((float)GameManager.Instance().fuel >= 0.3f)
+        if (GameManager.Instance().fuel >= 0.3f)
         {
             fuelMessageTriggered = false;
         }
@@ -565,7 +565,7 @@ public class PlayerController : MonoBehaviour
     {
         if (GameManager.Instance().gameState != GameManager.GameState.PAUSE && GameManager.Instance().gameState != GameManager.GameState.DEAD)
         {
-            if ((int)playerState == (int)PlayerState.PLAYING)
+            if (playerState == PlayerState.PLAYING)
             {
                 // Eases speed toward the level speed only while PLAYING, so it stays put when dead
                 // or blinking.
@@ -608,7 +608,7 @@ public class PlayerController : MonoBehaviour
             if (playerState == PlayerState.PLAYING || playerState == PlayerState.INVISIBLE)
             {
                 // A larger planeMove value makes a plane steer more slowly.
-                steerOffset += new Vector3(shouldMove.x, shouldMove.y, 0) / GameManager.Instance().planeMove[(int)GameManager.Instance().planeType];
+                steerOffset += new Vector3(shouldMove.x, shouldMove.y, 0) / GameManager.Instance().planeMove[GameManager.Instance().planeType];
             }
 
             // Steering input decays to zero when not touching.

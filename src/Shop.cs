@@ -28,7 +28,7 @@ public partial class Shop : MonoBehaviour
 		this.star.text = GameManager.Instance().currentStar.ToString();
 		// Enforces a minimum life count per plane: 2 for plane 0, 3 for plane 1, 4 for plane 2.
 		// Other plane types get no minimum.
-		switch ((int)GameManager.Instance().planeType)
+		switch (GameManager.Instance().planeType)
 		{
 		case 0:
 			if (GameManager.Instance().currentLifes < 2)
@@ -99,7 +99,7 @@ public partial class Shop : MonoBehaviour
 		{
 			if (GameManager.Instance().likeReturn)
 			{
-				GameManager.Instance().currentScore = (int)GameManager.Instance().currentScore + 500;
+				GameManager.Instance().currentScore = GameManager.Instance().currentScore + 500;
 				GameManager.Instance().SaveAll();
 				GameManager.Instance().likeReturn = false;
 			}
@@ -113,10 +113,10 @@ public partial class Shop : MonoBehaviour
 	public void BuyHeart()
 	{
 		// A balance equal to the cost is enough, and it leaves exactly 0.
-		if ((int)GameManager.Instance().currentScore >= this.lifeCost)
+		if (GameManager.Instance().currentScore >= this.lifeCost)
 		{
-			GameManager.Instance().currentLifes = (int)GameManager.Instance().currentLifes + 1;
-			GameManager.Instance().currentScore = (int)GameManager.Instance().currentScore - this.lifeCost;
+			GameManager.Instance().currentLifes = GameManager.Instance().currentLifes + 1;
+			GameManager.Instance().currentScore = GameManager.Instance().currentScore - this.lifeCost;
 			GameManager.Instance().SaveAll();
 		}
 		else
@@ -127,10 +127,10 @@ public partial class Shop : MonoBehaviour
 
 	public void BuyStar()
 	{
-		if ((int)GameManager.Instance().currentScore >= this.starCost)
+		if (GameManager.Instance().currentScore >= this.starCost)
 		{
-			GameManager.Instance().currentStar = (int)GameManager.Instance().currentStar + 1;
-			GameManager.Instance().currentScore = (int)GameManager.Instance().currentScore - this.starCost;
+			GameManager.Instance().currentStar = GameManager.Instance().currentStar + 1;
+			GameManager.Instance().currentScore = GameManager.Instance().currentScore - this.starCost;
 			GameManager.Instance().SaveAll();
 		}
 		else
@@ -141,10 +141,10 @@ public partial class Shop : MonoBehaviour
 
 	public void BuyFuel()
 	{
-		if ((int)GameManager.Instance().currentScore >= this.fuelCost)
+		if (GameManager.Instance().currentScore >= this.fuelCost)
 		{
-			GameManager.Instance().currentFuel = (int)GameManager.Instance().currentFuel + 1;
-			GameManager.Instance().currentScore = (int)GameManager.Instance().currentScore - this.fuelCost;
+			GameManager.Instance().currentFuel = GameManager.Instance().currentFuel + 1;
+			GameManager.Instance().currentScore = GameManager.Instance().currentScore - this.fuelCost;
 			GameManager.Instance().SaveAll();
 		}
 		else
@@ -155,10 +155,10 @@ public partial class Shop : MonoBehaviour
 
 	public void BuyDouble()
 	{
-		if ((int)GameManager.Instance().currentScore >= this.doublerCost)
+		if (GameManager.Instance().currentScore >= this.doublerCost)
 		{
-			GameManager.Instance().currentDouble = (int)GameManager.Instance().currentDouble + 1;
-			GameManager.Instance().currentScore = (int)GameManager.Instance().currentScore - this.doublerCost;
+			GameManager.Instance().currentDouble = GameManager.Instance().currentDouble + 1;
+			GameManager.Instance().currentScore = GameManager.Instance().currentScore - this.doublerCost;
 			GameManager.Instance().SaveAll();
 		}
 		else
@@ -169,10 +169,10 @@ public partial class Shop : MonoBehaviour
 
 	public void BuyMagnet()
 	{
-		if ((int)GameManager.Instance().currentScore >= this.magnetCost)
+		if (GameManager.Instance().currentScore >= this.magnetCost)
 		{
-			GameManager.Instance().currentMagnets = (int)GameManager.Instance().currentMagnets + 1;
-			GameManager.Instance().currentScore = (int)GameManager.Instance().currentScore - this.magnetCost;
+			GameManager.Instance().currentMagnets = GameManager.Instance().currentMagnets + 1;
+			GameManager.Instance().currentScore = GameManager.Instance().currentScore - this.magnetCost;
 			GameManager.Instance().SaveAll();
 		}
 		else
@@ -196,11 +196,11 @@ public partial class Shop : MonoBehaviour
 	{
 		if (!GameManager.Instance().plane2bought)
 		{
-			if ((int)GameManager.Instance().currentScore >= 5000)
+			if (GameManager.Instance().currentScore >= 5000)
 			{
 				GameManager.Instance().planeType = 1;
 				MenuPlayer.Instance().setPlane(1);
-				GameManager.Instance().currentScore = (int)GameManager.Instance().currentScore - 5000;
+				GameManager.Instance().currentScore = GameManager.Instance().currentScore - 5000;
 				GameManager.Instance().SetPlane2(true);
 				GameManager.Instance().SaveAll();
 			}
@@ -224,11 +224,11 @@ public partial class Shop : MonoBehaviour
 	{
 		if (!GameManager.Instance().plane3bought)
 		{
-			if ((int)GameManager.Instance().currentScore >= 10000)
+			if (GameManager.Instance().currentScore >= 10000)
 			{
 				MenuPlayer.Instance().setPlane(2);
 				GameManager.Instance().planeType = 2;
-				GameManager.Instance().currentScore = (int)GameManager.Instance().currentScore - 10000;
+				GameManager.Instance().currentScore = GameManager.Instance().currentScore - 10000;
 				GameManager.Instance().SetPlane3(true);
 				GameManager.Instance().SaveAll();
 			}

@@ -12,7 +12,7 @@ public class ShopPlane : MonoBehaviour
 
 	private void Update()
 	{
-		if (this.planeNumber == (int)GameManager.Instance().planeType)
+		if (this.planeNumber == GameManager.Instance().planeType)
 		{
 			if (!this.character.activeSelf)
 			{

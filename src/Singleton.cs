@@ -12,7 +12,7 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
 		{
 			if (Singleton<T>.instance == null)
 			{
-				Singleton<T>.instance = (T)((object)UnityEngine.Object.FindObjectOfType(typeof(T)));
+				Singleton<T>.instance = (T)UnityEngine.Object.FindObjectOfType(typeof(T));
 				if (Singleton<T>.instance == null)
 				{
 					Debug.LogError("An instance of " + typeof(T) + " is needed in the scene, but there is none.");

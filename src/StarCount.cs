@@ -8,7 +8,7 @@ public class StarCount : MonoBehaviour
 	private void Start()
 	{
 		this.addNumber.gameObject.SetActive(false);
-		this.curr_score = (int)GameManager.Instance().currentScore;
+		this.curr_score = GameManager.Instance().currentScore;
 		iTween.Init(base.gameObject);
 	}
 
@@ -16,21 +16,21 @@ public class StarCount : MonoBehaviour
 	{
 		// A change is picked up only when no fade is running; changes made during a fade are
 		// folded into the next one.
-		if (this.curr_score != (int)GameManager.Instance().currentScore && !this.isanim)
+		if (this.curr_score != GameManager.Instance().currentScore && !this.isanim)
 		{
 			this.addNumber.gameObject.SetActive(true);
 			base.Invoke("FadeIn", 0.25f);
 			this.isanim = true;
-			if ((int)GameManager.Instance().currentScore - this.curr_score > 0)
+			if (GameManager.Instance().currentScore - this.curr_score > 0)
 			{
 				this.addNumber.color = new Color(0.5882353f, 0.9411765f, 0f, 1f);
 				// For example, going from 1200 to 1700 coins shows "+500" in green.
-				this.addNumber.text = "+" + ((int)GameManager.Instance().currentScore - this.curr_score);
+				this.addNumber.text = "+" + (GameManager.Instance().currentScore - this.curr_score);
 			}
 			else
 			{
 				this.addNumber.color = new Color(1f, 0f, 0f, 1f);
-				this.addNumber.text = ((int)GameManager.Instance().currentScore - this.curr_score).ToString();
+				this.addNumber.text = (GameManager.Instance().currentScore - this.curr_score).ToString();
 			}
 		}
 		// Alpha is applied every frame because the tween only updates the field.
@@ -75,7 +75,7 @@ public class StarCount : MonoBehaviour
 	{
 		this.isanim = false;
 		// The total is updated only once the fade ends.
-		this.curr_score = (int)GameManager.Instance().currentScore;
+		this.curr_score = GameManager.Instance().currentScore;
 		this.addNumber.gameObject.SetActive(false);
 	}
 
