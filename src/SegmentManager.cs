@@ -31,21 +31,21 @@ public class SegmentManager : MonoBehaviour
 	/// </summary>
 	public int GetRandom(int min, int max)
 	{
-		int num = this.rand.Next(min, max);
-		if (num == this.lastRandomNumber)
+		int randomNumber = this.rand.Next(min, max);
+		if (randomNumber == this.lastRandomNumber)
 		{
-			num = this.rand.Next(min, max);
+			randomNumber = this.rand.Next(min, max);
 		}
-		if (num == this.lastRandomNumber)
+		if (randomNumber == this.lastRandomNumber)
 		{
-			num++;
-			if (num >= max)
+			randomNumber++;
+			if (randomNumber >= max)
 			{
-				num = min;
+				randomNumber = min;
 			}
 		}
-		this.lastRandomNumber = num;
-		return num;
+		this.lastRandomNumber = randomNumber;
+		return randomNumber;
 	}
 
 	public static SegmentManager _instance = null;
@@ -54,12 +54,10 @@ public class SegmentManager : MonoBehaviour
 	{
 		SegmentManager._instance = this;
 		this.allSegments = new List<Segment>();
-		Segment[] array = UnityEngine.Object.FindObjectsOfType(typeof(Segment)) as Segment[];
-		Segment[] array2 = array;
-		for (int i = 0; i < array2.Length; i++)
+		Segment[] sceneSegments = UnityEngine.Object.FindObjectsOfType(typeof(Segment)) as Segment[];
+		for (int i = 0; i < sceneSegments.Length; i++)
 		{
-			Segment segment = array2[i];
-			this.AddSegment(segment);
+			this.AddSegment(sceneSegments[i]);
 		}
 		// Pieces placed in the scene are sorted by the z of their first track point, so the first
 		// element is the nearest piece.
@@ -88,7 +86,7 @@ public class SegmentManager : MonoBehaviour
 
 	public void OrderSegmentList()
 	{
-		Array.Sort<SegmentNode>(this.allSegmentNames, (SegmentNode user1, SegmentNode user2) => user1.number.CompareTo(user2.number));
+		Array.Sort<SegmentNode>(this.allSegmentNames, (SegmentNode x, SegmentNode y) => x.number.CompareTo(y.number));
 	}
 
 	private void Update()
@@ -198,9 +196,9 @@ public class SegmentManager : MonoBehaviour
 		}
 		else if (this.allSegmentNames[this.currentSegmentRange].LengthCounter > this.allSegmentNames[this.currentSegmentRange].Length - this.allSegmentNames[this.currentSegmentRange].endElements.Length)
 		{
-			int num = this.allSegmentNames[this.currentSegmentRange].Length - this.allSegmentNames[this.currentSegmentRange].LengthCounter;
-			Transform pSegment2 = PoolManager.Pools[this.allSegmentNames[this.currentSegmentRange].poolPrefab.name].Spawn(this.allSegmentNames[this.currentSegmentRange].endElements[num]);
-			this.AddSegment(pSegment2, this.allSegmentNames[this.currentSegmentRange].poolPrefab.name, false);
+			int endIndex = this.allSegmentNames[this.currentSegmentRange].Length - this.allSegmentNames[this.currentSegmentRange].LengthCounter;
+			Transform pSegment = PoolManager.Pools[this.allSegmentNames[this.currentSegmentRange].poolPrefab.name].Spawn(this.allSegmentNames[this.currentSegmentRange].endElements[endIndex]);
+			this.AddSegment(pSegment, this.allSegmentNames[this.currentSegmentRange].poolPrefab.name, false);
 			// Once the counter reaches Length, the run closes and the next theme is selected. The
 			// increment below then applies to the newly selected theme's counter.
 			if (this.allSegmentNames[this.currentSegmentRange].LengthCounter >= this.allSegmentNames[this.currentSegmentRange].Length)
@@ -212,8 +210,8 @@ public class SegmentManager : MonoBehaviour
 		}
 		else
 		{
-			Transform pSegment3 = PoolManager.Pools[this.allSegmentNames[this.currentSegmentRange].poolPrefab.name].Spawn(this.allSegmentNames[this.currentSegmentRange].segmentNames[this.GetRandom(0, this.allSegmentNames[this.currentSegmentRange].segmentNames.Length)]);
-			this.AddSegment(pSegment3, this.allSegmentNames[this.currentSegmentRange].poolPrefab.name, false);
+			Transform pSegment = PoolManager.Pools[this.allSegmentNames[this.currentSegmentRange].poolPrefab.name].Spawn(this.allSegmentNames[this.currentSegmentRange].segmentNames[this.GetRandom(0, this.allSegmentNames[this.currentSegmentRange].segmentNames.Length)]);
+			this.AddSegment(pSegment, this.allSegmentNames[this.currentSegmentRange].poolPrefab.name, false);
 			this.allSegmentNames[this.currentSegmentRange].LengthCounter++;
 		}
 	}
@@ -232,8 +230,8 @@ public class SegmentManager : MonoBehaviour
 		else if (this.allSegmentNames[this.currentSegmentRange].LengthCounter < this.allSegmentNames[this.currentSegmentRange].Length)
 		{
 			this.allSegmentNames[this.currentSegmentRange].LengthCounter++;
-			Transform pSegment2 = PoolManager.Pools[this.allSegmentNames[this.currentSegmentRange].poolPrefab.name].Spawn(this.allSegmentNames[this.currentSegmentRange].segmentNames[this.GetRandom(0, this.allSegmentNames[this.currentSegmentRange].segmentNames.Length)]);
-			this.AddSegment(pSegment2, this.allSegmentNames[this.currentSegmentRange].poolPrefab.name, false);
+			Transform pSegment = PoolManager.Pools[this.allSegmentNames[this.currentSegmentRange].poolPrefab.name].Spawn(this.allSegmentNames[this.currentSegmentRange].segmentNames[this.GetRandom(0, this.allSegmentNames[this.currentSegmentRange].segmentNames.Length)]);
+			this.AddSegment(pSegment, this.allSegmentNames[this.currentSegmentRange].poolPrefab.name, false);
 		}
 		else
 		{
@@ -251,11 +249,11 @@ public class SegmentManager : MonoBehaviour
 	/// </summary>
 	private void AddSegment(Transform pSegment, string pPoolName, bool last)
 	{
-		Segment component = pSegment.GetComponent<Segment>();
-		component.poolName = pPoolName;
-		component.lastSegment = last;
-		pSegment.rigidbody.transform.position = pSegment.TransformPoint(this.allSegments[this.allSegments.Count - 1].end.position) - component.start.position;
-		this.allSegments.Add(component);
+		Segment segment = pSegment.GetComponent<Segment>();
+		segment.poolName = pPoolName;
+		segment.lastSegment = last;
+		pSegment.rigidbody.transform.position = pSegment.TransformPoint(this.allSegments[this.allSegments.Count - 1].end.position) - segment.start.position;
+		this.allSegments.Add(segment);
 	}
 
 	private void Start()

@@ -55,17 +55,17 @@ public class SettingsButton : MonoBehaviour
 		}
 	}
 
-	public void MusicChange(bool c)
+	public void MusicChange(bool pChecked)
 	{
 		// The toggle value means "muted", so it is inverted before being stored.
-		GameManager.Instance().SetMusic(!c);
+		GameManager.Instance().SetMusic(!pChecked);
 	}
 
-	public void SoundChange(bool c2)
+	public void SoundChange(bool pChecked)
 	{
-		GameManager.Instance().SetSound(!c2);
+		GameManager.Instance().SetSound(!pChecked);
 		// Checked means sound off: stop everything now, otherwise restart the menu audio.
-		if (c2)
+		if (pChecked)
 		{
 			SoundManager.Instance().StopAllAudio();
 		}
@@ -78,24 +78,23 @@ public class SettingsButton : MonoBehaviour
 	public void ToggleLanguage()
 	{
 		// Advances to the next known language and wraps to index 0 after the last. If the current
-		// language is not in the list, num stays 0 and the first language is chosen.
-		int num = 0;
+		// language is not in the list, nextIndex stays 0 and the first language is chosen.
+		int nextIndex = 0;
 		string[] knownLanguages = Localization.knownLanguages;
 		for (int i = 0; i < knownLanguages.Length; i++)
 		{
 			if (Localization.language.Equals(knownLanguages[i]))
 			{
-				num = i + 1;
+				nextIndex = i + 1;
 			}
 		}
-		if (num > knownLanguages.Length - 1)
+		if (nextIndex > knownLanguages.Length - 1)
 		{
-			num = 0;
+			nextIndex = 0;
 		}
-		Localization.language = knownLanguages[num];
-		string language = Localization.language;
+		Localization.language = knownLanguages[nextIndex];
 		// Names not matched below fall back to English.
-		switch (language)
+		switch (Localization.language)
 		{
 		case "English":
 			GameManager.Instance().SetLanguage(SystemLanguage.English);
