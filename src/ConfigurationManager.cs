@@ -37,9 +37,9 @@ public class ConfigurationManager : MonoBehaviour {
 	/// exists.
 	/// </summary>
 	void OnSpawned(){
-		int rand = GetRandom(0,configurations.Length);
+		int randomIndex = GetRandom(0,configurations.Length);
 		for(int i = 0; i < configurations.Length;i ++){
-			if(i==rand){
+			if(i==randomIndex){
 				configurations[i].SetActive(true);
 			}else{
 				configurations[i].SetActive(false);

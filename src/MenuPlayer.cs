@@ -106,8 +106,8 @@ public class MenuPlayer : MonoBehaviour
 		player.transform.localEulerAngles						= cRot;
 		
 		// Follows the target in x and y only; z stays at the start depth.
-		Vector3 test = new Vector3(target.transform.position.x,target.transform.position.y,startPosition.z);
-		 transform.position = Vector3.Lerp(transform.position, test,Time.deltaTime*3);
+		Vector3 followPosition = new Vector3(target.transform.position.x,target.transform.position.y,startPosition.z);
+		 transform.position = Vector3.Lerp(transform.position, followPosition,Time.deltaTime*3);
 	}
 	
 	IEnumerator CalcVelocity() {

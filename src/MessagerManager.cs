@@ -36,12 +36,12 @@ public class MessagerManager : MonoBehaviour
 	int messageCounter = 0;
 	
 	/// <summary>
-	/// Blink timing is in seconds. num is the number of hide-and-show cycles, and each cycle counts
-	/// two toggles.
+	/// Blink timing is in seconds. blinkCycles is the number of hide-and-show cycles, and each
+	/// cycle counts two toggles.
 	/// </summary>
 	float messageOnDuration = 2f;
 	float messageOffDuration = 0.5f;
-	int num = 1;
+	int blinkCycles = 1;
 	
 	public void makeMessage(string pName, FontColor pColor)
 	{
@@ -78,8 +78,8 @@ public class MessagerManager : MonoBehaviour
 			SoundManager.Instance().PlayAudio("Message");
 		}
 		
-		// With num 1 the label shows for about 2 s, hides for 0.5 s, and the loop then ends.
-		while ((messageCounter < num*2))
+		// With blinkCycles 1 the label shows for about 2 s, hides for 0.5 s, and the loop then ends.
+		while ((messageCounter < blinkCycles*2))
 		{
 			// Time.deltaTime is scaled, so the blink stalls while timeScale is 0.
 			yield return new WaitForEndOfFrame();
@@ -105,7 +105,7 @@ public class MessagerManager : MonoBehaviour
 					message[(int)pColor].gameObject.SetActive(!message[(int)pColor].gameObject.activeSelf);
 					messageCounter++;
 					
-					if (GameManager.Instance().useSound && messageCounter < num*2)
+					if (GameManager.Instance().useSound && messageCounter < blinkCycles*2)
 					{
 						SoundManager.Instance().PlayAudio("Message");
 					}

@@ -15,7 +15,7 @@ public class SegmentManager : MonoBehaviour
 
 	private Segment currentSegment;
 
-	private Vector3 p = Vector3.zero;
+	private Vector3 pathPoint = Vector3.zero;
 
 	public int currentSegmentRange;
 
@@ -105,8 +105,8 @@ public class SegmentManager : MonoBehaviour
 				// after the current one when percent passes 1.
 				this.currentSegment = this.allSegments[this.allSegments.IndexOf(this.currentSegment) + 1];
 			}
-			this.p = iTween.PointOnPath(this.currentSegment.track.trackPoints, this.percent);
-			PlayerController.Instance().SetPlayerPos(this.p);
+			this.pathPoint = iTween.PointOnPath(this.currentSegment.track.trackPoints, this.percent);
+			PlayerController.Instance().SetPlayerPos(this.pathPoint);
 			PlayerController.Instance().SetLaneDistance(this.currentSegment.laneDistanceWidth, this.currentSegment.laneDistanceHeight);
 		}
 	}
@@ -136,9 +136,9 @@ public class SegmentManager : MonoBehaviour
 		this.allSegments.Sort((Segment x, Segment y) => x.track.trackPoints[0].position.z.CompareTo(y.track.trackPoints[0].position.z));
 	}
 	
-	public void GetRandomSegmentRange()
+	public void AdvanceSegmentRange()
 	{
-		// Themes advance in sequence and wrap back to the first, despite the method's name.
+		// Themes advance in sequence and wrap back to the first.
 		this.currentSegmentRange++;
 		if (this.currentSegmentRange >= this.allSegmentNames.Length)
 		{
@@ -204,7 +204,7 @@ public class SegmentManager : MonoBehaviour
 			if (this.allSegmentNames[this.currentSegmentRange].LengthCounter >= this.allSegmentNames[this.currentSegmentRange].Length)
 			{
 				this.allSegmentNames[this.currentSegmentRange].isActive = false;
-				this.GetRandomSegmentRange();
+				this.AdvanceSegmentRange();
 			}
 			this.allSegmentNames[this.currentSegmentRange].LengthCounter++;
 		}
@@ -239,7 +239,7 @@ public class SegmentManager : MonoBehaviour
 			this.allSegmentNames[this.currentSegmentRange].isActive = false;
 			Transform pSegment = PoolManager.Pools[this.allSegmentNames[this.currentSegmentRange].poolPrefab.name].Spawn(this.allSegmentNames[this.currentSegmentRange].segmentNames[this.GetRandom(0, this.allSegmentNames[this.currentSegmentRange].segmentNames.Length)]);
 			this.AddSegment(pSegment, this.allSegmentNames[this.currentSegmentRange].poolPrefab.name, true);
-			this.GetRandomSegmentRange();
+			this.AdvanceSegmentRange();
 		}
 	}
 
